@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TimeManager : MonoBehaviour
+{
+	// Set by Controller on death; GameManager completes no level while it is set.
+	public static bool LevelFailed;
+}
