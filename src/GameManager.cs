@@ -27,7 +27,7 @@ public class GameManager : MonoBehaviour
     public AudioSource audiosource;
 
     /// <summary>
-    /// Statics outlive scene loads, so target progress and the completion flag are reset here.
+    /// Statics outlive scene loads, so target progress and the completion and failure flags are reset here.
     /// timeScale is restored because a previous scene may have left it at 0.
     /// </summary>
     private void Start()
@@ -39,6 +39,7 @@ public class GameManager : MonoBehaviour
         this.WishBoard.gameObject.SetActive(false);
         TargetsFinished = 0;
         LevelCompleted = false;
+        TimeManager.LevelFailed = false;
         this.AssignCurrentLevel();
         // Stores the level parsed from the scene name; Controller, LevelComplete and LevelFail
         // read this key.

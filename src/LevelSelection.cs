@@ -107,12 +107,12 @@ public class LevelSelection : MonoBehaviour {
 				CurrentIndex --;
 			}		
 			
-			// Only unlocked levels start loading. The scene name is built as "level" plus the
-			// index, for example "level3".
+			// Only unlocked levels start loading. The scene name is built as "Level" plus the
+			// index, for example "Level3".
 			if(HiddenSelector.GetScreenRect().Contains(Input.mousePosition) && CurrentIndex <= PlayerPrefs.GetInt("LevelsUnlocked"))
 			{
 				PlayerPrefs.SetInt("Level", CurrentIndex);
-				Loading.LevelToGo = "level" + CurrentIndex.ToString();
+				Loading.LevelToGo = "Level" + CurrentIndex.ToString();
 				Loading.intoGame = true;
 				Application.LoadLevel("Loading");
 			}		

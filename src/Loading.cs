@@ -65,6 +65,11 @@ public class Loading : MonoBehaviour {
 		guitextureName.pixelInset = new Rect(0,0, Screen.width*(textureWidth/buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight));
 	}	
 	
+	void UpdateLoader()
+	{
+		BG.color = LoaderColor;
+	}
+	
 	void GoToLevel()
 	{
 		// Cleared before loading.
