@@ -148,11 +148,7 @@ namespace UnityEngine
 					Call(b, "Start");
 				}
 			}
-			foreach (Behaviour b in live)
-			{
-				if (Runs(b) && b.started)
-					Call(b, "Update");
-			}
+			CallStarted(live, "Update");
 			foreach (Invocation i in invokes.ToArray())
 			{
 				if (i.target.destroyed)
@@ -167,11 +163,7 @@ namespace UnityEngine
 						Debug.LogError("Trying to Invoke method: " + i.target.GetType().Name + "." + i.method + " couldn't be called.");
 				}
 			}
-			foreach (Behaviour b in live)
-			{
-				if (Runs(b) && b.started)
-					Call(b, "OnGUI");
-			}
+			CallStarted(live, "OnGUI");
 			Sweep();
 			Input.down.Clear();
 			Input.mouseDown = false;
@@ -181,6 +173,15 @@ namespace UnityEngine
 			if (level != null)
 				Load(level);
 			return level;
+		}
+
+		static void CallStarted(List<Behaviour> live, string method)
+		{
+			foreach (Behaviour b in live)
+			{
+				if (Runs(b) && b.started)
+					Call(b, method);
+			}
 		}
 
 		static bool Runs(Behaviour b)

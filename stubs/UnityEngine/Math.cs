@@ -53,7 +53,7 @@ namespace UnityEngine
 		{
 			Vector3 d = target - current;
 			float distance = d.magnitude;
-			return distance <= maxDistanceDelta || distance == 0f ? target : current + d * (maxDistanceDelta / distance);
+			return distance <= maxDistanceDelta ? target : current + d * (maxDistanceDelta / distance);
 		}
 	}
 
