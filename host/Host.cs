@@ -132,6 +132,8 @@ public static class Host
 			Rect r = go.guiTexture.GetScreenRect();
 			line += string.Format(CultureInfo.InvariantCulture, ", rect ({0:0.#}, {1:0.#}, {2:0.#}, {3:0.#})", r.x, r.y, r.width, r.height);
 		}
+		if ((go.guiText != null && !go.guiText.enabled) || (go.guiTexture != null && !go.guiTexture.enabled))
+			line += ", hidden";
 		Console.WriteLine(line);
 	}
 }
