@@ -110,6 +110,7 @@ public class Controller : MonoBehaviour
         this.MovingForward = false;
         this.MovingBackward = false;
         Attacking = false;
+        StillInWater = false;
         this.AttackButtn = GameObject.Find("AttackButn").guiTexture;
         this.GuiTextureSizer(this.AttackButtn, 122f, 122f);
         Screen.orientation = ScreenOrientation.LandscapeLeft;
@@ -125,11 +126,11 @@ public class Controller : MonoBehaviour
         Quaternion upright = Quaternion.Euler(0f, base.transform.eulerAngles.y, 0f);
         if (base.transform.eulerAngles.z > 3f)
         {
-            base.transform.rotation = Quaternion.Slerp(base.transform.rotation, upright, Time.time * 0.2f);
+            base.transform.rotation = Quaternion.Slerp(base.transform.rotation, upright, Time.deltaTime * 0.2f);
         }
         if ((base.transform.eulerAngles.x > 1f) || (base.transform.eulerAngles.x < -1f))
         {
-            base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.Euler(0f, base.transform.eulerAngles.y, 0f), Time.time * 0.2f);
+            base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.Euler(0f, base.transform.eulerAngles.y, 0f), Time.deltaTime * 0.2f);
         }
         if (base.transform.rotation.z >= 2f)
         {
@@ -137,7 +138,7 @@ public class Controller : MonoBehaviour
         }
         if (!base.animation.IsPlaying("Jump") && (this.SharkBody.transform.eulerAngles.x >= 4f))
         {
-            this.SharkBody.transform.rotation = Quaternion.Slerp(this.SharkBody.transform.rotation, Quaternion.Euler(0f, base.transform.eulerAngles.y, 0f), Time.time * 0.02f);
+            this.SharkBody.transform.rotation = Quaternion.Slerp(this.SharkBody.transform.rotation, Quaternion.Euler(0f, base.transform.eulerAngles.y, 0f), Time.deltaTime * 0.02f);
         }
 
         float verticalAxis = CrossPlatformInput.GetAxis("Vertical");

@@ -77,6 +77,8 @@ public class GameManager : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0) && this.NextButton.GetScreenRect().Contains(Input.mousePosition) && LevelCompleted)
         {
+            // Unlocks the next level before the delayed finish can run; leaving the scene cancels it.
+            this.FinishLevel();
             Time.timeScale = 1f;
             if (this.CurrentLevel != 15)
             {

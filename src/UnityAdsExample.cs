@@ -16,8 +16,11 @@ public class UnityAdsExample : MonoBehaviour
 	{
 		string gameId = null;
 
-		// Only the Android id is ever used here, so the iOS id has no effect on any platform.
+#if UNITY_IPHONE
+		gameId = this.iosGameId;
+#else
 		gameId = this.androidGameId;
+#endif
 
 		if (Advertisement.isSupported) 
 		{

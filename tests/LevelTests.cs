@@ -129,7 +129,10 @@ public class LevelTests
 	public void KillingPeopleScoresCountsAndCompletingUnlocksTheNextLevel()
 	{
 		Level(2);
+		Obj("Enemy2").GetComponent<Walk>().enabled = false;
+		Obj("Enemy2").transform.rotation = Quaternion.Euler(0f, 90f, 30f);
 		Do("wait 5");
+		Assert.Equal(0f, Obj("Enemy2").transform.eulerAngles.z, 3);
 		Assert.InRange(Obj("Enemy1").transform.position.x, 11.5f, 12.5f);
 		string kill = Do("send Enemy1 OnTriggerEnter Player");
 		Assert.Contains("sound GuyScream", kill);
@@ -143,6 +146,13 @@ public class LevelTests
 		Assert.Contains("sound GirlScream", Do("send Enemy2 OnTriggerEnter Player"));
 		Assert.Contains("sound Congrats", Do("wait 0.2"));
 		Assert.Contains("scene LevelComplete", Do("wait 1"));
+		Assert.Equal(3, PlayerPrefs.GetInt("LevelsUnlocked"));
+		Level(2);
+		Do("send Enemy1 OnTriggerEnter Player", "send Enemy2 OnTriggerEnter Player", "wait 0.2");
+		Rect next = Obj("NextButton").guiTexture.GetScreenRect();
+		Input.mousePosition = new Vector3(next.x + 1f, next.y + 1f, 0f);
+		Input.mouseDown = true;
+		Assert.Contains("scene LevelComplete", Do("wait 0.02"));
 		Assert.Equal(3, PlayerPrefs.GetInt("LevelsUnlocked"));
 	}
 
