@@ -1,5 +1,5 @@
 using UnityEngine;
-using P31;
+using Prime31;
 
 /// <summary>
 /// Flags are set in the inspector; nothing in this script reads them yet.
