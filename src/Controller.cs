@@ -83,7 +83,7 @@ public class Controller : MonoBehaviour
         // patch texture.
         this.TaskText.transform.position = new Vector3(this.TaskPatch.transform.position.x + 0.15f, this.TaskPatch.transform.position.y + 0.055f, this.TaskPatch.transform.position.z + 10f);
         this.TaskText.fontSize = Screen.width / 30;
-        this.ScorePop.fontSize = Mathf.RoundToInt(((float) Screen.width) * 0.035f);
+        this.ScorePop.fontSize = Mathf.RoundToInt(Screen.width * 0.035f);
         // Only level 1 looks up the help objects, so HelpPop, HelpOk and HelpObj stay null on
         // other levels. Both branches end by pausing with Time.timeScale = 0.
         if (PlayerPrefs.GetInt("Level") == 1)
@@ -222,7 +222,7 @@ public class Controller : MonoBehaviour
         // timeScale is 0 because deltaTime is then zero.
         if (this.ScorePop.text != string.Empty)
         {
-            iTween.MoveTo(this.ScorePop.gameObject, iTween.Hash(new object[] { "x", 0.4, "y", 0.9, "time", 1.5f, "delay", 0.1, "easetype", "spring" }));
+            iTween.MoveTo(this.ScorePop.gameObject, iTween.Hash("x", 0.4, "y", 0.9, "time", 1.5f, "delay", 0.1, "easetype", "spring"));
             ScorePopColor.a -= Time.deltaTime * 0.6f;
             this.ScorePop.color = ScorePopColor;
         }
@@ -383,7 +383,7 @@ public class Controller : MonoBehaviour
             ScorePopColor.a = 1f;
             this.ScorePop.text = string.Empty;
             this.ScorePop.transform.position = new Vector3(0.5f, 0.4f, 0f);
-            points = 10 * Mathf.RoundToInt((float) UnityEngine.Random.Range(1, 4));
+            points = 10 * Mathf.RoundToInt(UnityEngine.Random.Range(1, 4));
             this.ScorePop.text = "+" + points;
             ObjBody.rigidbody.AddForce(new Vector3(this.MoveDir.x, this.MoveDir.y + 10f, this.MoveDir.z) * 50f);
             PlayerPrefs.SetInt("LevelScore", PlayerPrefs.GetInt("LevelScore") + points);
@@ -399,10 +399,10 @@ public class Controller : MonoBehaviour
             ScorePopColor.a = 1f;
             this.ScorePop.text = string.Empty;
             this.ScorePop.transform.position = new Vector3(0.5f, 0.4f, 0f);
-            points = 10 * Mathf.RoundToInt((float) UnityEngine.Random.Range(1, 4));
+            points = 10 * Mathf.RoundToInt(UnityEngine.Random.Range(1, 4));
             this.ScorePop.text = "+" + points;
             // The force multiplier is an int from 50 to 69.
-            ObjBody.rigidbody.AddForce(new Vector3(this.MoveDir.x, this.MoveDir.y + 6f, this.MoveDir.z) * Mathf.Round((float) UnityEngine.Random.Range(50, 70)));
+            ObjBody.rigidbody.AddForce(new Vector3(this.MoveDir.x, this.MoveDir.y + 6f, this.MoveDir.z) * Mathf.Round(UnityEngine.Random.Range(50, 70)));
             PlayerPrefs.SetInt("LevelScore", PlayerPrefs.GetInt("LevelScore") + points);
             base.Invoke("ResetSCorePop", 2.1f);
             ObjBody.gameObject.tag = "ObjNoScore";
@@ -420,7 +420,7 @@ public class Controller : MonoBehaviour
         // scoring hit.
         if (ObjBody.gameObject.tag == "ObjNoScore")
         {
-            ObjBody.rigidbody.AddForce(new Vector3(this.MoveDir.x, this.MoveDir.y + 6f, this.MoveDir.z) * Mathf.Round((float) UnityEngine.Random.Range(50, 70)));
+            ObjBody.rigidbody.AddForce(new Vector3(this.MoveDir.x, this.MoveDir.y + 6f, this.MoveDir.z) * Mathf.Round(UnityEngine.Random.Range(50, 70)));
             AudioSource.PlayClipAtPoint(Resources.Load("HitMuliple") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
         }
     }

@@ -50,8 +50,8 @@ public class GameManager : MonoBehaviour
         this.GuiTextureSizer(this.Game_Hud, 566f, 91f);
         this.ScoreHUD = GameObject.Find("ScoreHUD").guiText;
         this.GuiTextureSizer(this.Share, 84f, 83f);
-        this.ScoreHUD.fontSize = Mathf.RoundToInt(((float) Screen.width) * 0.02f);
-        this.CounterText.fontSize = Mathf.RoundToInt(((float) Screen.width) * 0.02f);
+        this.ScoreHUD.fontSize = Mathf.RoundToInt(Screen.width * 0.02f);
+        this.CounterText.fontSize = Mathf.RoundToInt(Screen.width * 0.02f);
         this.CongratsBoard.transform.position = new Vector3(0.2f, 0.15f, 0f);
         this.NextButton.transform.position = new Vector3(0.65f, 0.2f, 1f);
         this.Share.transform.position = new Vector3(0.4f, 0.2f, 1f);

@@ -24,19 +24,19 @@ public class LevelComplete : MonoBehaviour
         this.CurrentLevel = PlayerPrefs.GetInt("Level");
         this.NextLevel = this.CurrentLevel + 1;
         // Random.Range(4, 6) on ints returns 4 or 5, so level 3 earns 120 or 150.
-        this.Bonus = (this.CurrentLevel * 10) * Mathf.RoundToInt((float) UnityEngine.Random.Range(4, 6));
+        this.Bonus = (this.CurrentLevel * 10) * Mathf.RoundToInt(UnityEngine.Random.Range(4, 6));
         // The total grows every time this scene starts.
         PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") + PlayerPrefs.GetInt("LevelScore")) + this.Bonus);
         this.ScoreText.text = "Level Score   : " + PlayerPrefs.GetInt("LevelScore");
         this.TotalScore.text = "Total Score  : " + PlayerPrefs.GetInt("TotalScore");
         this.BonusScore.text = "Bonus            : " + this.Bonus;
         // Screen width / 28 and / 27: a 1280-wide screen gives 45 and 47.
-        this.ScoreText.fontSize = Screen.width / 0x1c;
-        this.BonusScore.fontSize = Screen.width / 0x1c;
-        this.TotalScore.fontSize = Screen.width / 0x1b;
-        iTween.MoveTo(this.ScoreText.gameObject, iTween.Hash(new object[] { "x", 0.29f, "y", 0.54f, "time", 0.1, "delay", 0.2, "easetype", "spring" }));
-        iTween.MoveTo(this.TotalScore.gameObject, iTween.Hash(new object[] { "x", 0.29f, "y", 0.3f, "time", 0.1, "delay", 0.2, "easetype", "spring" }));
-        iTween.MoveTo(this.BonusScore.gameObject, iTween.Hash(new object[] { "x", 0.29f, "y", 0.42f, "time", 0.1, "delay", 0.2, "easetype", "spring" }));
+        this.ScoreText.fontSize = Screen.width / 28;
+        this.BonusScore.fontSize = Screen.width / 28;
+        this.TotalScore.fontSize = Screen.width / 27;
+        iTween.MoveTo(this.ScoreText.gameObject, iTween.Hash("x", 0.29f, "y", 0.54f, "time", 0.1, "delay", 0.2, "easetype", "spring"));
+        iTween.MoveTo(this.TotalScore.gameObject, iTween.Hash("x", 0.29f, "y", 0.3f, "time", 0.1, "delay", 0.2, "easetype", "spring"));
+        iTween.MoveTo(this.BonusScore.gameObject, iTween.Hash("x", 0.29f, "y", 0.42f, "time", 0.1, "delay", 0.2, "easetype", "spring"));
     }
 
     private void Update()
