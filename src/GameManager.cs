@@ -93,11 +93,9 @@ public class GameManager : MonoBehaviour
 
     private void AssignCurrentLevel()
     {
-        string loadedLevelName = Application.loadedLevelName;
         // Scene names must be "Level" followed by the number, so "Level12" gives 12; a shorter or
         // non-numeric name throws.
-        string s = loadedLevelName.Substring(5);
-        this.CurrentLevel = int.Parse(s);
+        this.CurrentLevel = int.Parse(Application.loadedLevelName.Substring(5));
         Debug.Log("Curr Level Is _" + this.CurrentLevel);
     }
 
@@ -124,8 +122,7 @@ public class GameManager : MonoBehaviour
     private void OnGUI()
     {
         // Shown as finished/target, e.g. "3/10".
-        string text = TargetsFinished + "/" + this.LevelTarget;
-        this.CounterText.text = text;
+        this.CounterText.text = TargetsFinished + "/" + this.LevelTarget;
     }
 
     private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)

@@ -24,7 +24,7 @@ public class Loading : MonoBehaviour {
 		
 		LoaderIndex = 1;
 		InvokeRepeating("UpdateLoader", 0 ,0.4f);
-		GuiTextureSizer(BG, 1280,800);
+		GuiTextureSizer(BG, buildTexPageWidth, buildTexPageHeight);
 		
 		TimeGap = 0;
 		TextIndex = 0;
